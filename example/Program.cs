@@ -33,7 +33,7 @@ public static class Program {
 		return o;
 	}
 
-	static void Run (string line) {
+	public static void Run (string line) {
 		string[] a = line.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (a.Length == 0) return;
 		string rest = line.Substring (line.IndexOf (a[0]) + a[0].Length).Trim ();
