@@ -48,7 +48,7 @@ public static class Program {
 		case "tap":
 			float x;
 			if (a.Length == 3 && float.TryParse (a[1], out x)) {
-				Host.mousePosition = new Vector3 (float.Parse (a[1]), float.Parse (a[2]), 0);
+				Host.mousePosition = new Vector3 (x, float.Parse (a[2]), 0);
 			} else {
 				Rect r = Named (rest).guiTexture.GetScreenRect ();
 				Host.mousePosition = new Vector3 (r.x + r.width / 2, r.y + r.height / 2, 0);
