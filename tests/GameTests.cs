@@ -132,6 +132,12 @@ public class GameTests {
 		Assert.Equal (coins + 40000, PlayerPrefs.GetInt ("PLAYERMONEY"));
 		Program.Run ("tap homebtn_texture");
 		Assert.Equal ("menu", Host.scene);
+
+		// A second visit to the shop credits a pack once, not once for each visit.
+		Program.Run ("load shop");
+		GoogleIAB.markBought ("com.timuzsolutions.cartransporter3d.80kcash");
+		Program.Run ("tap icon2");
+		Assert.Equal (coins + 120000, GameController.COINSCOLLECTED);
 	}
 
 	[Fact]

@@ -116,6 +116,14 @@ public class BuyCashScript : MonoBehaviour
 
 	}
 	
+	void OnDestroy () {
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.consumePurchaseSucceededEvent -= consumePurchaseSucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+	}
+
 	void purchaseSucceededEvent( GooglePurchase purchase ){
 
 		onTimeclick = false; 
