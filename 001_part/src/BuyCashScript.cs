@@ -169,6 +169,7 @@ public class BuyCashScript : MonoBehaviour
 		if( amount > 0 ) {
 			GameController.COINSCOLLECTED += amount;
 			PlayerPrefs.SetInt("PLAYERMONEY", GameController.COINSCOLLECTED);
+			coins.text = "" + GameController.COINSCOLLECTED;
 		}
 	}
 
