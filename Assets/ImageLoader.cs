@@ -3,15 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using System.Collections.Generic;
-using System.Collections;
  
 public class ImageLoader : MonoBehaviour 
 {
 	private GameObject menuImg;
 
 	
-	IEnumerator getScores() 
+	IEnumerator getShowImage() 
 	{
 		print("adlog Loading Data from php to get value on/off");
 		WWWForm form = new WWWForm();
@@ -44,9 +42,9 @@ public class ImageLoader : MonoBehaviour
 		}
 	}
 	
-	IEnumerator LoadImage(string imgg) {
+	IEnumerator LoadImage(string url) {
 		Debug.Log("----- IEnumerator LoadImage----:imgg");
-        WWW www2 = new WWW(imgg);
+        WWW www2 = new WWW(url);
         yield return www2;
         // On a failed download the object stays without a texture and the scene does not change.
         if (www2.error == null)
@@ -55,12 +53,12 @@ public class ImageLoader : MonoBehaviour
         }
 		else
 		{
-			print("adlog pic png NOT loaded="+imgg);
+			print("adlog pic png NOT loaded="+url);
 		}
     }
 	
 	void Start () {
-	 StartCoroutine(getScores());
+	 StartCoroutine(getShowImage());
 	}
 	
 	
@@ -94,11 +92,11 @@ public class ImageLoader : MonoBehaviour
    void Update()
 	 {
 		if(Input.GetMouseButtonUp(0)) {
-			MovementControl(Input.mousePosition);
+			checkImageTap(Input.mousePosition);
 		}
 	}
  
-	 void MovementControl(Vector2 position) {
+	 void checkImageTap(Vector2 position) {
 		 // The null check covers taps made before loadImage has created the object.
 		 if(menuImg != null && menuImg.guiTexture.GetScreenRect().Contains(position)) {
 			Application.OpenURL ("http://moregames.example/apps/moregames/index.php");
