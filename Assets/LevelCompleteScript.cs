@@ -32,7 +32,7 @@ public class LevelCompleteScript : MonoBehaviour {
 		pageshown = false;
 		obj = this;
 		SCREEN_WIDTH = Screen.width;
-		SCREEN_HEIGHT = Screen. height;
+		SCREEN_HEIGHT = Screen.height;
 		
 		blackbg = GameObject.Find ("blackbg2").guiTexture;
 		blackbg.pixelInset = new Rect (0, 0, SCREEN_WIDTH * 1.1f, SCREEN_HEIGHT);
@@ -127,15 +127,15 @@ public class LevelCompleteScript : MonoBehaviour {
 
 			tscore.gameObject.SetActive (true);
 			tscore.transform.position = new Vector3 (0.58f, 0.24f, 50);
-			tscore.fontSize = Mathf .CeilToInt(SCREEN_HEIGHT *0.06f);
+			tscore.fontSize = Mathf.CeilToInt(SCREEN_HEIGHT *0.06f);
 
 			lscore.gameObject.SetActive (true);
 			lscore.transform.position = new Vector3 (0.58f, 0.42f, 50);
-			lscore.fontSize = Mathf .CeilToInt(SCREEN_HEIGHT *0.06f);
+			lscore.fontSize = Mathf.CeilToInt(SCREEN_HEIGHT *0.06f);
 
 			coins.gameObject.SetActive (true);
 			coins.transform.position = new Vector3 (0.65f, 0.695f, 50);
-			coins.fontSize = Mathf .CeilToInt(SCREEN_HEIGHT *0.04f);
+			coins.fontSize = Mathf.CeilToInt(SCREEN_HEIGHT *0.04f);
 
 			// Must run before the level counter is incremented below, because the level score is
 			// derived from the current level.

@@ -19,7 +19,7 @@ public class LevelFailScript : MonoBehaviour {
 	void Start () {
 		obj = this;
 		SCREEN_WIDTH = Screen.width;
-		SCREEN_HEIGHT = Screen. height;
+		SCREEN_HEIGHT = Screen.height;
 		
 		blackbg = GameObject.Find ("blackbg").guiTexture;
 		blackbg.pixelInset = new Rect (0, 0, SCREEN_WIDTH * 1.1f, SCREEN_HEIGHT);
@@ -59,7 +59,7 @@ public class LevelFailScript : MonoBehaviour {
 		// The crash background is swapped for the time-up image only when time ran out; otherwise
 		// the scene's own texture stays.
 		if(GameController.timeup){
-			crashbg.guiTexture.texture = Resources.Load("timeup") as Texture2D;
+			crashbg.texture = Resources.Load("timeup") as Texture2D;
 		}
 
 		moregamesbtn.gameObject.SetActive (true);
