@@ -35,7 +35,7 @@ public class BuyCashScript : MonoBehaviour
 
 		bg = GameObject.Find ("pagebg").guiTexture;
 		bg.pixelInset = new Rect(0,0,SWIDTH,SHEIGHT);
-		bg.transform.position = new Vector3(0f,0f,0f);
+		bg.transform.position = Vector3.zero;
 
 		icon1 = GameObject.Find ("icon1").guiTexture; 
 		icon1.pixelInset = new Rect(0,0,SWIDTH*0.19f,SWIDTH*0.21f);

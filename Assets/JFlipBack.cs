@@ -10,7 +10,7 @@ public class JFlipBack : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetKeyDown("r")) {                
-            rigidbody.velocity = new Vector3(0, 0, 0);
+            rigidbody.velocity = Vector3.zero;
             Vector3 newRotation = transform.localRotation.eulerAngles;
 			newRotation.x = 0;
 			newRotation.y = Mathf.Repeat(newRotation.y + Input.GetAxis("Horizontal") * 5, 360);

@@ -7,7 +7,7 @@ public class menuwheelrotations : MonoBehaviour {
 
 	public float speed;
 
-	private Vector3 angle = new Vector3(0,0,0);
+	private Vector3 angle = Vector3.zero;
 
 	void Update () {
 
